@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class DrawWaypointGizmos_Script : MonoBehaviour {
+
+    void OnDrawGizmos()
+    {
+        // Includes this object's own Transform, so the parent also gets a sphere.
+        Transform[] waypoints = gameObject.GetComponentsInChildren<Transform>();
+
+        foreach (Transform go in waypoints)
+        {
+            Gizmos.DrawSphere(go.position, 1f);
+        }
+
+    }
+
+    public bool valueChecker()
+    {
+        // A missing key reads as 0, so tilt defaults to off.
+        int temporary = PlayerPrefs.GetInt("isTiltOn");
+        if (temporary == 0)
+        {
+            return false;
+
+        }
+        else
+        {
+            return true;
+        }
+    }
+    public int setter()
+    {
+        // Returns 0 when the key was never saved.
+        int number = PlayerPrefs.GetInt("MovieMaker");
+
+        return number;
+    }
+}
