@@ -62,9 +62,11 @@ public class LevelTests : SceneTest
 		Assert.Equal (Color.red, timer.color);
 		Engine.Step (1.7f);
 		Assert.Equal ("00:09", timer.text);
+		Engine.Step (8.3f);
+		Assert.Equal ("00:01", timer.text);
 		Assert.False (score.isMissionFailed);
 
-		Engine.Step (8.9f);
+		Engine.Step (0.6f);
 		Assert.True (score.isMissionFailed);
 		Assert.False (script.enabled);
 		object left = level.GetField ("lvlTimer").GetValue (script);
