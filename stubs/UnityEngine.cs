@@ -293,7 +293,6 @@ namespace UnityEngine
 
 		public Transform parent {
 			get { return parentTransform; }
-			set { SetParent (value); }
 		}
 
 		public void SetParent (Transform newParent)
