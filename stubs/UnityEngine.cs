@@ -239,7 +239,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = deltaTime;
 			time += deltaTime;
-			List<Behaviour> behaviours = GameObject.scene.SelectMany (g => g.components).OfType<Behaviour> ().ToList ();
+			List<Behaviour> behaviours = Behaviours ();
 			foreach (MonoBehaviour behaviour in behaviours.OfType<MonoBehaviour> ())
 				if (behaviour.gameObject.activeInHierarchy)
 					behaviour.RunInvocations ();
@@ -254,12 +254,17 @@ namespace UnityEngine
 			pressedKeys.Clear ();
 		}
 
+		static List<Behaviour> Behaviours ()
+		{
+			return GameObject.scene.SelectMany (g => g.components).OfType<Behaviour> ().ToList ();
+		}
+
 		/// <summary>
 		/// Calls OnDrawGizmos as the editor does.
 		/// </summary>
 		public static void DrawGizmos ()
 		{
-			foreach (Behaviour behaviour in GameObject.scene.SelectMany (g => g.components).OfType<Behaviour> ().ToList ())
+			foreach (Behaviour behaviour in Behaviours ())
 				if (behaviour.isActiveAndEnabled)
 					behaviour.Send ("OnDrawGizmos");
 		}
