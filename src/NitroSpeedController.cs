@@ -25,6 +25,11 @@ public class NitroSpeedController : MonoBehaviour
         InvokeRepeating("SpeedNow", 3.5f, 20f);
     }
 
+    private void OnDisable()
+    {
+        CancelInvoke("SpeedNow");
+    }
+
     void SpeedNow()
     {
         if (isNitroOn)

@@ -72,19 +72,19 @@ namespace UnityEngine
 		{
 			bool wasActive = activeInHierarchy;
 			activeSelf = value;
-			if (!wasActive && activeInHierarchy)
-				Enable ();
+			if (wasActive != activeInHierarchy)
+				Broadcast (wasActive ? "OnDisable" : "OnEnable");
 		}
 
-		// OnEnable for the enabled behaviours here and on the active children below.
-		void Enable ()
+		// OnEnable or OnDisable for the enabled behaviours here and on the active children below.
+		void Broadcast (string message)
 		{
 			foreach (Behaviour behaviour in components.OfType<Behaviour> ().ToList ())
 				if (behaviour.enabled)
-					behaviour.Send ("OnEnable");
+					behaviour.Send (message);
 			foreach (Transform child in transform.children.ToList ())
 				if (child.gameObject.activeSelf)
-					child.gameObject.Enable ();
+					child.gameObject.Broadcast (message);
 		}
 
 		public T AddComponent<T> () where T : Component
@@ -157,8 +157,8 @@ namespace UnityEngine
 			set {
 				bool wasEnabled = isEnabled;
 				isEnabled = value;
-				if (!wasEnabled && value && gameObject.activeInHierarchy)
-					Send ("OnEnable");
+				if (wasEnabled != value && gameObject.activeInHierarchy)
+					Send (value ? "OnEnable" : "OnDisable");
 			}
 		}
 

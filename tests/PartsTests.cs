@@ -87,6 +87,18 @@ public class PartsTests : SceneTest
 		Assert.All (wheels, w => Assert.Equal (1.4f, w.forwardFriction.stiffness));
 	}
 
+	[Fact]
+	public void NitroReEnabledRunsOnlyTheNewTimer ()
+	{
+		WheelCollider[] wheels = NitroCar (false);
+		NitroSpeedController nitro = wheels[0].transform.parent.GetComponent<NitroSpeedController> ();
+		Run (1f);
+		nitro.enabled = false;
+		nitro.enabled = true;
+		Run (4.5f);
+		Assert.All (wheels, w => Assert.Equal (1.4f, w.forwardFriction.stiffness));
+	}
+
 	// A wheel collider at y 1 (radius 0.5, suspension 0.3) over ground at y 0.4, and its wheel.
 	static (WheelCollider collider, WheelAlignment_Script wheel, GameObject ground) Wheel (GameObject slipPrefab)
 	{
