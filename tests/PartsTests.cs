@@ -91,7 +91,7 @@ public class PartsTests : SceneTest
 	public void NitroReEnabledRunsOnlyTheNewTimer ()
 	{
 		WheelCollider[] wheels = NitroCar (false);
-		NitroSpeedController nitro = wheels[0].transform.parent.GetComponent<NitroSpeedController> ();
+		NitroSpeedController nitro = wheels [0].transform.parent.GetComponent<NitroSpeedController> ();
 		Run (1f);
 		nitro.enabled = false;
 		nitro.enabled = true;
