@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Facebook
 {
-    public class IOSFacebookLoader : global::FB.CompiledFacebookLoader
+    public class IOSFacebookLoader : FB.CompiledFacebookLoader
     {
 
         protected override IFacebook fb { get { return FBComponentFactory.GetComponent<IOSFacebook>(); } }
