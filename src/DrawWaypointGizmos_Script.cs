@@ -19,8 +19,7 @@ public class DrawWaypointGizmos_Script : MonoBehaviour {
     public bool valueChecker()
     {
         // A missing key reads as 0, so tilt defaults to off.
-        int temporary = PlayerPrefs.GetInt("isTiltOn");
-        if (temporary == 0)
+        if (PlayerPrefs.GetInt("isTiltOn") == 0)
         {
             return false;
 
@@ -33,8 +32,6 @@ public class DrawWaypointGizmos_Script : MonoBehaviour {
     public int setter()
     {
         // Returns 0 when the key was never saved.
-        int number = PlayerPrefs.GetInt("MovieMaker");
-
-        return number;
+        return PlayerPrefs.GetInt("MovieMaker");
     }
 }
