@@ -47,15 +47,13 @@ public class NitroSpeedController : MonoBehaviour
         }
         else
         {
-            {
-                WheelCollider[] speedCollider = this.GetComponentsInChildren<WheelCollider>();
+            WheelCollider[] speedCollider = this.GetComponentsInChildren<WheelCollider>();
 
-                foreach (WheelCollider wheel in speedCollider)
-                {
-                    WheelFrictionCurve fCurvee = wheel.forwardFriction;
-                    fCurvee.stiffness = stifnessValueToIncrease;
-                    wheel.forwardFriction = fCurvee;
-                }
+            foreach (WheelCollider wheel in speedCollider)
+            {
+                WheelFrictionCurve fCurvee = wheel.forwardFriction;
+                fCurvee.stiffness = stifnessValueToIncrease;
+                wheel.forwardFriction = fCurvee;
             }
         }
         // Calls alternate: 1.4 at 3.5 s, the other value at 23.5 s, 1.4 at 43.5 s.
